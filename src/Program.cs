@@ -36,9 +36,7 @@ namespace CombineSql
 			combinedFile.AppendLine("");
 			combinedFile.AppendLine("/* " + file3 + " */");
 
-			// Directory.GetFiles does not promise an order, so views may be emitted in any order
-			// across runs.
-			foreach (var filet in Directory.GetFiles(file3))
+			foreach (var filet in Directory.GetFiles(file3).OrderBy(f => f))
 			{
 				combinedFile.AppendLine("/* " + filet + "/ */");
 				combinedFile.Append(File.ReadAllText(filet));
@@ -47,7 +45,7 @@ namespace CombineSql
 
 			combinedFile.AppendLine("");
 			combinedFile.AppendLine("/* " + file4 + " */");
-			foreach (var filet in Directory.GetFiles(file4))
+			foreach (var filet in Directory.GetFiles(file4).OrderBy(f => f))
 			{
 				combinedFile.AppendLine("/* " + filet + "/ */");
 				combinedFile.Append(File.ReadAllText(filet));
