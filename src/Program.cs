@@ -12,43 +12,43 @@ namespace CombineSql
 	{
 		static void Main(string[] args)
 		{
-			string file1 = "CREATE_TABLES.sql";
-			string file2 = "TEST_DATA.sql";
-			string file3 = "Views/";
-			string file4 = "StoredProcs/";
+			string createTablesFile = "CREATE_TABLES.sql";
+			string testDataFile = "TEST_DATA.sql";
+			string viewsFolder = "Views/";
+			string storedProcsFolder = "StoredProcs/";
 
 			StringBuilder combinedFile = new StringBuilder();
-			combinedFile.AppendLine("/* " + file1 + " */");
+			combinedFile.AppendLine("/* " + createTablesFile + " */");
 			// Append, not AppendLine: when a script lacks a final newline, this part's last line
 			// would run into the next header, so the AppendLine calls after each script end that
 			// line first.
-			combinedFile.Append(File.ReadAllText(file1));
+			combinedFile.Append(File.ReadAllText(createTablesFile));
 
 
 			combinedFile.AppendLine("");
 			combinedFile.AppendLine("");
 
-			combinedFile.AppendLine("/* " + file2 + " */");
-			combinedFile.Append(File.ReadAllText(file2));
+			combinedFile.AppendLine("/* " + testDataFile + " */");
+			combinedFile.Append(File.ReadAllText(testDataFile));
 			combinedFile.AppendLine("");
 
 
 			combinedFile.AppendLine("");
-			combinedFile.AppendLine("/* " + file3 + " */");
+			combinedFile.AppendLine("/* " + viewsFolder + " */");
 
-			foreach (var filet in Directory.GetFiles(file3).OrderBy(f => f))
+			foreach (var file in Directory.GetFiles(viewsFolder).OrderBy(f => f))
 			{
-				combinedFile.AppendLine("/* " + filet + "/ */");
-				combinedFile.Append(File.ReadAllText(filet));
+				combinedFile.AppendLine("/* " + file + "/ */");
+				combinedFile.Append(File.ReadAllText(file));
 				combinedFile.AppendLine("");
 			}
 
 			combinedFile.AppendLine("");
-			combinedFile.AppendLine("/* " + file4 + " */");
-			foreach (var filet in Directory.GetFiles(file4).OrderBy(f => f))
+			combinedFile.AppendLine("/* " + storedProcsFolder + " */");
+			foreach (var file in Directory.GetFiles(storedProcsFolder).OrderBy(f => f))
 			{
-				combinedFile.AppendLine("/* " + filet + "/ */");
-				combinedFile.Append(File.ReadAllText(filet));
+				combinedFile.AppendLine("/* " + file + "/ */");
+				combinedFile.Append(File.ReadAllText(file));
 				combinedFile.AppendLine("");
 			}
 			combinedFile.AppendLine("");
